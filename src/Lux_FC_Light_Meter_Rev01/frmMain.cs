@@ -119,7 +119,7 @@ namespace LEDTest
         {
             clsGobal.strErrMessage = "";
 
-            serialPort1.ReadExisting();
+            serialPort1.DiscardInBuffer();
             string strIDstring; 
 
             strIDstring = "[Era]";
@@ -152,7 +152,7 @@ namespace LEDTest
 
             try
             {
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strIDstring;
 
                 strIDstring = "[v]";
@@ -199,7 +199,7 @@ namespace LEDTest
             clsGobal.strErrMessage = "";
             try
             {
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strCommand;
 
                 strCommand = "[j]";
@@ -242,7 +242,7 @@ namespace LEDTest
             clsGobal.strErrMessage = "";
             try
             {
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strCommand;
 
                 strCommand = "[g]";
@@ -287,7 +287,7 @@ namespace LEDTest
             clsGobal.strErrMessage = "";
             try
             {
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strIDstring;
 
                 strIDstring = "[R]";
@@ -333,7 +333,7 @@ namespace LEDTest
             {
                 clsGobal.strErrMessage = "";
 
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strCommand;
                 strCommand = "[a]";
                 SendString(strCommand);
@@ -374,7 +374,7 @@ namespace LEDTest
             {
                 clsGobal.strErrMessage = "";
 
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strCommand;
                 strCommand = "[i]";
                 SendString(strCommand);
@@ -415,7 +415,7 @@ namespace LEDTest
             {
                 clsGobal.strErrMessage = "";
 
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strCommand;
                 strCommand = "[z]";
                 SendString(strCommand);
@@ -477,7 +477,7 @@ namespace LEDTest
                 clsGobal.strErrMessage = "";
 
 
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strCommand;
                 strCommand = "[1]";
                 SendString(strCommand);
@@ -521,7 +521,7 @@ namespace LEDTest
             {
                 clsGobal.strErrMessage = "";
 
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strCommand;
                 strCommand = "[2]";
                 SendString(strCommand);
@@ -615,14 +615,14 @@ namespace LEDTest
             clsGobal.strErrMessage = "";
             System.Threading.Thread.Sleep(200);
 
-            serialPort1.ReadExisting();
+            serialPort1.DiscardInBuffer();
 
             string strCommand;
             for (int m = 1; m <= clsGobal.lRecordNumber; m++)
             {
                 System.Threading.Thread.Sleep(10);
 
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 
                 //Convert Record number to string
                 strCommand = m.ToString();
@@ -672,7 +672,7 @@ namespace LEDTest
             {
                 clsGobal.strErrMessage = "";
 
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 string strCommand;
                 strCommand = "[f]";
                 SendString(strCommand);
@@ -859,7 +859,7 @@ namespace LEDTest
         public void WriteMeterStatus()
         {
             clsGobal.strErrMessage = "";
-            serialPort1.ReadExisting();
+            serialPort1.DiscardInBuffer();
             string strCommand;
             string si1;
             
@@ -1451,7 +1451,7 @@ namespace LEDTest
             string scmd;
             try
             {
-               serialPort1.ReadExisting();
+               serialPort1.DiscardInBuffer();
 
                 clsGobal.strErrMessage = "";
 
@@ -1571,7 +1571,7 @@ namespace LEDTest
         {
             clsGobal.strErrMessage = "";
 
-            serialPort1.ReadExisting();
+            serialPort1.DiscardInBuffer();
             string strCommand;
             
                 strCommand = "aaa";
@@ -1604,7 +1604,7 @@ namespace LEDTest
 
             System.Threading.Thread.Sleep(500);
 
-            serialPort1.ReadExisting();
+            serialPort1.DiscardInBuffer();
             string strCommand;
             
             
@@ -1767,7 +1767,7 @@ namespace LEDTest
 
                 System.Threading.Thread.Sleep(200);
 
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
                 strSetup = "[P,000001]";
                 SendString(strSetup);
                 if (clsGobal.strErrMessage != "")
@@ -1788,7 +1788,7 @@ namespace LEDTest
                     
                     System.Threading.Thread.Sleep(1);
 
-                    serialPort1.ReadExisting();
+                    serialPort1.DiscardInBuffer();
                     strSetup = "!";
 
                     SendString(strSetup);
@@ -1818,7 +1818,7 @@ namespace LEDTest
                     for (index = 1; index <= clsGobal.iGroupNumber; index++)
                     {
 
-                        serialPort1.ReadExisting();
+                        serialPort1.DiscardInBuffer();
 
                         si2 = index.ToString();
                         if (si2.Length == 2)
@@ -2019,7 +2019,7 @@ namespace LEDTest
 
             clsGobal.strErrMessage = "";
 
-            serialPort1.ReadExisting();
+            serialPort1.DiscardInBuffer();
 
             strSetup = "[9,]";
             SendString(strSetup);
@@ -2364,7 +2364,7 @@ namespace LEDTest
             clsGobal.strErrMessage = "";
             try
             {
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
 
                 SendString(strCommand);
                 if (clsGobal.strErrMessage == "COM Error")//IO Exception
@@ -2433,7 +2433,7 @@ namespace LEDTest
             clsGobal.strErrMessage = "";
             try
             {
-                serialPort1.ReadExisting();
+                serialPort1.DiscardInBuffer();
 
                 SendString(strcommand);
                 if (clsGobal.strErrMessage == "COM Error")//IO Exception
@@ -2503,7 +2503,7 @@ namespace LEDTest
                     clsGobal.strErrMessage = "";
                     try
                     {
-                        serialPort1.ReadExisting();
+                        serialPort1.DiscardInBuffer();
 
                         SendString(strcommand);
                         if (clsGobal.strErrMessage == "COM Error")
