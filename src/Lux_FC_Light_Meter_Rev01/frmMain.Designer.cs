@@ -440,6 +440,7 @@ namespace LEDTest
             this.txtSecond.Size = new System.Drawing.Size(49, 20);
             this.txtSecond.TabIndex = 102;
             this.txtSecond.Text = "05";
+            this.txtSecond.TextChanged += new System.EventHandler(this.txtSecond_TextChanged);
             // 
             // txtMinute
             // 
@@ -454,7 +455,7 @@ namespace LEDTest
             this.txtMinute.Size = new System.Drawing.Size(49, 20);
             this.txtMinute.TabIndex = 101;
             this.txtMinute.Text = "00";
-            this.txtMinute.TextChanged += new System.EventHandler(this.txtMinute_TextChanged_1);
+            this.txtMinute.TextChanged += new System.EventHandler(this.txtMinute_TextChanged);
             // 
             // txtHour
             // 
@@ -469,6 +470,7 @@ namespace LEDTest
             this.txtHour.Size = new System.Drawing.Size(49, 20);
             this.txtHour.TabIndex = 100;
             this.txtHour.Text = "00";
+            this.txtHour.TextChanged += new System.EventHandler(this.txtHour_TextChanged);
             // 
             // Label21
             // 
