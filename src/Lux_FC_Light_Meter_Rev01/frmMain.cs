@@ -1408,6 +1408,9 @@ namespace LEDTest
                 Application.Exit();
             }
 
+            if (clsGobal.bExit)
+                Environment.Exit(0);
+
         }
 
         private void timStart_Tick(object sender, EventArgs e)
