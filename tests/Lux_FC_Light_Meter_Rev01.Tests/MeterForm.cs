@@ -127,7 +127,8 @@ namespace LEDTest.Tests
             }
         }
 
-        // Clicks Connect, runs the job once the form has shown its first refresh from the meter,
+        // Clicks Connect, runs the job at the top of the polling loop once the form has shown its first
+        // refresh from the meter (not while a command waits for its reply, which lets ticks in too),
         // then ends Connect's polling loop as the program does when the connection is lost.
         public void Connect(Action job = null)
         {
@@ -136,7 +137,8 @@ namespace LEDTest.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                if (Find<Label>("lblRealDateTime").Text == "Meter" && DateTime.Now - start < TimeSpan.FromSeconds(15))
+                bool inCommand = new StackTrace().GetFrames().Any(f => f.GetMethod().DeclaringType == typeof(frmMain) && f.GetMethod().Name != "cmdConnect_Click");
+                if ((Find<Label>("lblRealDateTime").Text == "Meter" || inCommand) && DateTime.Now - start < TimeSpan.FromSeconds(15))
                     return;
                 timer.Stop();
                 try { job?.Invoke(); } catch (Exception e) { failure = e; }
