@@ -902,7 +902,8 @@ namespace LEDTest
             saveFD1.OverwritePrompt = true;
 
 
-            saveFD1.ShowDialog();
+            if (saveFD1.ShowDialog() != DialogResult.OK)
+                return;
 
             pBarDownload.Visible = true;
             pBarDownload.Maximum = (int)clsGobal.lRecordNumber;
@@ -920,7 +921,8 @@ namespace LEDTest
             if (sext == "txt")
             {
                 si = "Lux FC Light Meter" + "\n\n";                
-                srReadFile = new System.IO.StreamWriter(saveFD1.FileName,true);
+                using (srReadFile = new System.IO.StreamWriter(saveFD1.FileName,false))
+                {
                 srReadFile.WriteLine(si);
                
                 si = "Records date and time" + "\t" + "Group" + "\t" + "Interval" + "\t" + "Zone" + "\t" + "Lux" + "\t" + "FC";
@@ -939,6 +941,7 @@ namespace LEDTest
                     
                 }
                 srReadFile.Close();
+                }
             }
 
 
@@ -946,7 +949,8 @@ namespace LEDTest
             if (sext == "csv")
             {
                 si = "Lux FC Light Meter" + "\n\n";
-                srReadFile = new System.IO.StreamWriter(saveFD1.FileName, true);
+                using (srReadFile = new System.IO.StreamWriter(saveFD1.FileName, false))
+                {
                 srReadFile.WriteLine(si);
                 
                 si = "Date/Time" + ",Group,Interval,Zone,Lux,FC";
@@ -966,6 +970,7 @@ namespace LEDTest
 
                 }
                 srReadFile.Close();
+                }
             }
          
             lblMessage.Text = "Saving record to file done";
@@ -1774,11 +1779,11 @@ namespace LEDTest
                 strSetup = "[P,000001]";
                 SendString(strSetup);
                 if (clsGobal.strErrMessage != "")
-                    return;
+                    break;
 
                 if (!ReceveBytesEnd("]", 500))
                 {
-                    return;
+                    break;
                 }
 
                  lblDownload.Visible = true;
@@ -2062,7 +2067,7 @@ namespace LEDTest
             if (sext == "txt")
             {
                 strSetup = "Lux FC Light Meter" + "\n\n";
-                 srReadFile = new System.IO.StreamWriter(saveFD1.FileName,true);
+                 srReadFile = new System.IO.StreamWriter(saveFD1.FileName,false);
                 srReadFile.WriteLine(strSetup);
               
                 for (ir = 0; ir < clsGobal.lPCStoreNumber; ir++)
@@ -2084,7 +2089,7 @@ namespace LEDTest
             if (sext == "csv")
             {
                 strSetup = "Lux FC Light Meter" + "\n\n";
-                srReadFile = new System.IO.StreamWriter(saveFD1.FileName, true);
+                srReadFile = new System.IO.StreamWriter(saveFD1.FileName, false);
                 srReadFile.WriteLine(strSetup);
                 
                 for (ir = 0; ir < clsGobal.lPCStoreNumber; ir++)

@@ -116,7 +116,7 @@ namespace LEDTest.Tests
                 ComboBox[] boxes = MeterForm.All(dialog).OfType<ComboBox>().ToArray();
                 boxes.First(b => b.Text.Contains("(*.txt)")).SelectedIndex = type;
                 boxes.First(b => b.Text.StartsWith("Light Record")).Text = path;
-                MeterForm.Press(dialog, "Save");
+                dialog.BeginInvoke((Action)(() => MeterForm.Press(dialog, "Save")));  // after this tick, so the overwrite prompt gets its answer
             };
         }
 
@@ -128,7 +128,9 @@ namespace LEDTest.Tests
                 using (MeterForm m = new MeterForm())
                 {
                     string txt = Path.Combine(m.Folder, "records.txt"), csv = Path.Combine(m.Folder, "records.csv");
+                    File.WriteAllText(txt, "an older file\n");
                     m.Answer(SaveAs(txt, 0));
+                    m.Answer("OK");
                     m.Answer(SaveAs(csv, 1));
                     m.Connect(() =>
                     {

@@ -112,12 +112,12 @@ namespace LEDTest.Tests
 
         void AnswerDialogs()
         {
-            answered.RemoveWhere(dialog => !dialog.Visible);
             foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (dialog == Form || !dialog.Visible || answered.Contains(dialog))
                     continue;
-                answered.Add(dialog);
+                answered.Add(dialog);  // until it closes: Mono shows the same dialog form again on the next ShowDialog
+                dialog.VisibleChanged += delegate { if (!dialog.Visible) answered.Remove(dialog); };
                 Dialogs.Add(dialog.Text + "|" + string.Join("|", dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                     .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog))));
                 if (answers.Count > 0)
