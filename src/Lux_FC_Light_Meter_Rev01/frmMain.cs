@@ -1430,7 +1430,7 @@ namespace LEDTest
 
 
 
-        private void helpToolStripMenuItem_Click(object sender, EventArgs e)
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             clsGobal.bExit = true;
             
