@@ -28,7 +28,7 @@ namespace LEDTest
             this.label9 = new System.Windows.Forms.Label();
             this.lblRealDateTime = new System.Windows.Forms.Label();
             this.lblZoneNumber = new System.Windows.Forms.Label();
-            this.lblDistance1 = new System.Windows.Forms.Label();
+            this.lblZone = new System.Windows.Forms.Label();
             this.lblRecord = new System.Windows.Forms.Label();
             this.lblStatus = new System.Windows.Forms.Label();
             this.lblHold = new System.Windows.Forms.Label();
@@ -186,7 +186,7 @@ namespace LEDTest
             this.panel1.Controls.Add(this.label9);
             this.panel1.Controls.Add(this.lblRealDateTime);
             this.panel1.Controls.Add(this.lblZoneNumber);
-            this.panel1.Controls.Add(this.lblDistance1);
+            this.panel1.Controls.Add(this.lblZone);
             this.panel1.Controls.Add(this.lblRecord);
             this.panel1.Controls.Add(this.lblStatus);
             this.panel1.Controls.Add(this.lblHold);
@@ -233,14 +233,14 @@ namespace LEDTest
             this.lblZoneNumber.TabIndex = 23;
             this.lblZoneNumber.Text = "lblZoneNumber";
             // 
-            // lblDistance1
+            // lblZone
             // 
-            this.lblDistance1.BackColor = System.Drawing.Color.FromArgb(192, 192, 255);
-            this.lblDistance1.Location = new System.Drawing.Point(-2, 104);
-            this.lblDistance1.Name = "lblDistance1";
-            this.lblDistance1.Size = new System.Drawing.Size(81, 23);
-            this.lblDistance1.TabIndex = 22;
-            this.lblDistance1.Text = "Zone:";
+            this.lblZone.BackColor = System.Drawing.Color.FromArgb(192, 192, 255);
+            this.lblZone.Location = new System.Drawing.Point(-2, 104);
+            this.lblZone.Name = "lblZone";
+            this.lblZone.Size = new System.Drawing.Size(81, 23);
+            this.lblZone.TabIndex = 22;
+            this.lblZone.Text = "Zone:";
             // 
             // lblRecord
             // 
@@ -872,7 +872,7 @@ namespace LEDTest
         private System.Drawing.Printing.PrintDocument printDoc1;
         private System.Windows.Forms.Label lblRealDateTime;
         private System.Windows.Forms.Label lblZoneNumber;
-        private System.Windows.Forms.Label lblDistance1;
+        private System.Windows.Forms.Label lblZone;
         private System.Windows.Forms.Button cmdUpdateTime;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.Panel panel4;
