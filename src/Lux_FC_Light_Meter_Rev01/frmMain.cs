@@ -910,7 +910,7 @@ namespace LEDTest
             pBarDownload.Minimum = 0;
 
 
-            System.IO.StreamWriter srReadFile;
+            System.IO.StreamWriter swRecordFile;
             string si, si2;
             string spath = saveFD1.FileName;
             string sext = spath.Substring(spath.Length - 3);
@@ -921,12 +921,12 @@ namespace LEDTest
             if (sext == "txt")
             {
                 si = "Lux FC Light Meter" + "\n\n";                
-                using (srReadFile = new System.IO.StreamWriter(saveFD1.FileName,false))
+                using (swRecordFile = new System.IO.StreamWriter(saveFD1.FileName,false))
                 {
-                srReadFile.WriteLine(si);
+                swRecordFile.WriteLine(si);
                
                 si = "Records date and time" + "\t" + "Group" + "\t" + "Interval" + "\t" + "Zone" + "\t" + "Lux" + "\t" + "FC";
-                srReadFile.WriteLine(si);
+                swRecordFile.WriteLine(si);
 
                 for (int i = 0; i < clsGobal.lRecordNumber; i++)
                 {
@@ -936,11 +936,11 @@ namespace LEDTest
                     si = lstAllRecord.SelectedItem.ToString();
                     strarray= si.Split('\t');
 
-                    srReadFile.WriteLine(si);
+                    swRecordFile.WriteLine(si);
                     pBarDownload.Value = i;
                     
                 }
-                srReadFile.Close();
+                swRecordFile.Close();
                 }
             }
 
@@ -949,12 +949,12 @@ namespace LEDTest
             if (sext == "csv")
             {
                 si = "Lux FC Light Meter" + "\n\n";
-                using (srReadFile = new System.IO.StreamWriter(saveFD1.FileName, false))
+                using (swRecordFile = new System.IO.StreamWriter(saveFD1.FileName, false))
                 {
-                srReadFile.WriteLine(si);
+                swRecordFile.WriteLine(si);
                 
                 si = "Date/Time" + ",Group,Interval,Zone,Lux,FC";
-                srReadFile.WriteLine(si);
+                swRecordFile.WriteLine(si);
 
                 for (int i = 0; i < clsGobal.lRecordNumber; i++)
                 {
@@ -965,11 +965,11 @@ namespace LEDTest
                     strarray = si.Split('\t');
 
                     si2 = strarray[0] + "," + strarray[1] + "," + strarray[2] + "," + strarray[3] + "," + strarray[4] + "," + strarray[5];
-                    srReadFile.WriteLine(si2);
+                    swRecordFile.WriteLine(si2);
                     pBarDownload.Value = i;
 
                 }
-                srReadFile.Close();
+                swRecordFile.Close();
                 }
             }
          
@@ -2019,7 +2019,7 @@ namespace LEDTest
             string spath;
             string sext;
             int ir;
-            System.IO.StreamWriter srReadFile;
+            System.IO.StreamWriter swRecordFile;
             string si;
             string[] strarray=null;
 
@@ -2067,8 +2067,8 @@ namespace LEDTest
             if (sext == "txt")
             {
                 strSetup = "Lux FC Light Meter" + "\n\n";
-                 srReadFile = new System.IO.StreamWriter(saveFD1.FileName,false);
-                srReadFile.WriteLine(strSetup);
+                 swRecordFile = new System.IO.StreamWriter(saveFD1.FileName,false);
+                swRecordFile.WriteLine(strSetup);
               
                 for (ir = 0; ir < clsGobal.lPCStoreNumber; ir++)
                 {
@@ -2079,18 +2079,18 @@ namespace LEDTest
                     strarray= strSetup.Split('\t');
 
 
-                    srReadFile.WriteLine(strSetup);
+                    swRecordFile.WriteLine(strSetup);
                     pBarDownload.Value = ir;
 
                 }
-                srReadFile.Close();
+                swRecordFile.Close();
             }
 
             if (sext == "csv")
             {
                 strSetup = "Lux FC Light Meter" + "\n\n";
-                srReadFile = new System.IO.StreamWriter(saveFD1.FileName, false);
-                srReadFile.WriteLine(strSetup);
+                swRecordFile = new System.IO.StreamWriter(saveFD1.FileName, false);
+                swRecordFile.WriteLine(strSetup);
                 
                 for (ir = 0; ir < clsGobal.lPCStoreNumber; ir++)
                 {
@@ -2105,11 +2105,11 @@ namespace LEDTest
                     si += "," + strarray[4] + "," + strarray[5]+ "," + strarray[6] + "," + strarray[7];
 
 
-                    srReadFile.WriteLine(si);
+                    swRecordFile.WriteLine(si);
                     pBarDownload.Value = ir;
 
                 }
-                srReadFile.Close();
+                swRecordFile.Close();
 
             }
             
