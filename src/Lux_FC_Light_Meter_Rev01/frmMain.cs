@@ -1740,7 +1740,7 @@ namespace LEDTest
 
         private void cmdDownload_Click(object sender, EventArgs e)
         {
-            float fainal;
+            float sFC;
 
             int ir, ir1, index, ir2, ir3, ir4, ir5;
             string si2;
@@ -1915,32 +1915,32 @@ namespace LEDTest
                
               
 
-               DateTime dstancetimearray = new DateTime(ir + 2000, ir1, ir2, ir3,ir4,ir5);
-               DateTime dendtimearray = dstancetimearray;
+               DateTime dRecordTime = new DateTime(ir + 2000, ir1, ir2, ir3,ir4,ir5);
+               DateTime dEndTime = dRecordTime;
                
-               dateStartTimeArray[index] = dstancetimearray;
-               combRece.Items.Add(dstancetimearray);
+               dateStartTimeArray[index] = dRecordTime;
+               combRece.Items.Add(dRecordTime);
               
 
                 for (ir = groupInfoTypeArray[index].startNumber - 1; ir < groupInfoTypeArray[index].endNumber; ir++)
                 {
                     Application.DoEvents();
-                    dendtimearray = dstancetimearray;
-                    fainal = sinRecordArray[ir] * 0.0929F;
+                    dEndTime = dRecordTime;
+                    sFC = sinRecordArray[ir] * 0.0929F;
                   
-                    strDate = dstancetimearray + "\t"
+                    strDate = dRecordTime + "\t"
                            + groupInfoTypeArray[index].groupNumber.ToString() + "\t"
                            + groupInfoTypeArray[index].Interval.ToString() + "\t"
                            + groupInfoTypeArray[index].zone.ToString()+ "\t"
 
-                       + sinRecordArray[ir].ToString() + "\t" + fainal.ToString();                  
+                       + sinRecordArray[ir].ToString() + "\t" + sFC.ToString();                  
 
                     
-                    dstancetimearray = dstancetimearray.AddSeconds(groupInfoTypeArray[index].Interval);
+                    dRecordTime = dRecordTime.AddSeconds(groupInfoTypeArray[index].Interval);
                     
                     lstAllRecord.Items.Add(strDate);
                 }
-                dateEndTimeArray[index] = dendtimearray;
+                dateEndTimeArray[index] = dEndTime;
             }
             combRece.SelectedIndex = clsGobal.iGroupNumber-1;
             UpdateGroupInformation(clsGobal.iGroupNumber);
