@@ -1958,20 +1958,20 @@ namespace LEDTest
       {
 
           //Put the data in the list box into the string reader
-          string reedtext;
-          string reedtextt;
+          string strPrintText;
+          string strLine;
 
           //Printer dialog box and printer document variable
           printDlg1.Document = printDoc1;          
-          reedtext = "";
+          strPrintText = "";
 
           foreach (Object objlist in lstAllRecord.Items)
           {
-              reedtextt = objlist.ToString() + "\n";
-              reedtext = reedtext + reedtextt;
+              strLine = objlist.ToString() + "\n";
+              strPrintText = strPrintText + strLine;
           }
 
-          myReader = new System.IO.StringReader(reedtext);
+          myReader = new System.IO.StringReader(strPrintText);
 
           // Check if the diaglog button is pressed
           if (printDlg1.ShowDialog() == DialogResult.OK)
