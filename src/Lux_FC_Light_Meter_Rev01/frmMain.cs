@@ -450,9 +450,8 @@ namespace LEDTest
             }
         }
 
-        public void UpdateGroupInformation(int gnumber)
+        public void UpdateGroupInformation(int igroup)
         {
-            int igroup=gnumber;
 
            
             lblGrpGroupNumber.Text = igroup.ToString();
@@ -726,7 +725,6 @@ namespace LEDTest
         {
             bool bresult = false;
 
-            byte ib = bdata;
 
 
             try
@@ -736,7 +734,7 @@ namespace LEDTest
                     serialPort1.Close();
                 }
 
-                serialPort1.PortName = "COM" + ib.ToString();
+                serialPort1.PortName = "COM" + bdata.ToString();
 
 
                 if (serialPort1.IsOpen)
@@ -863,8 +861,7 @@ namespace LEDTest
             string strCommand;
             string si1;
             
-            byte bStatus = clsGobal.bytStatus;
-            si1 = bStatus.ToString();
+            si1 = clsGobal.bytStatus.ToString();
 
             strCommand = si1;
 
@@ -988,7 +985,7 @@ namespace LEDTest
             System.Windows.Forms.Application.DoEvents();
             int ir,ir1,ir2,ir3,ir4,ir5;
 
-            byte f,i1;
+            byte f;
             int badcount=0;
 
             SearchAllComPort();
@@ -1082,8 +1079,7 @@ namespace LEDTest
                     lblHold.Text = "";
 
 
-                i1 = 0x03;
-                switch (f & i1)
+                switch (f & 0x03)
                 {
                     case 0://Normal
                         lblStatus.Text = "Normal";
@@ -1326,8 +1322,7 @@ namespace LEDTest
 
                 
 
-                        i1 = 0x03;               
-                        switch (f & i1)
+                        switch (f & 0x03)
                         {
                             case 0://Normal
                                 lblStatus.Text = "Normal";
@@ -1602,7 +1597,7 @@ namespace LEDTest
 
                 lblGroupNumber.Text = clsGobal.bytLSNumber.ToString();
 
-                float fcal = (float)clsGobal.iLSValue / 1000.0f;
+                float fcal = clsGobal.iLSValue / 1000.0f;
                 lblIntervalSecond.Text = fcal.ToString();
         }
 
